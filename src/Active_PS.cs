@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Active_PS : MonoBehaviour
+{
+    // Start is called before the first frame update
+    private ParticleSystem PS;
+    void Start()
+    {
+        PS = gameObject.GetComponent<ParticleSystem>();
+        // Advances the effect two seconds so it is already running on its first frame.
+        PS.Simulate(2f);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace UnitySampleAssets.ImageEffects
+{
+	/// <summary>
+	/// Screen is 0, so it is what an unset field holds.
+	/// </summary>
+	public enum ShaftsScreenBlendMode
+	{
+		Screen,
+		Add
+	}
+}
