@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test is a fresh run of the start, driven by typed lines as a player would. A test fails if a
+/// script threw on the way.
+/// </summary>
+public abstract class Play : IDisposable
+{
+    readonly StringWriter output = new StringWriter();
+
+    protected Play()
+    {
+        Console.SetOut(output);
+        Host.Start();
+    }
+
+    /// <summary>Runs the lines and returns all that the run has printed so far.</summary>
+    protected string Run(params string[] lines)
+    {
+        foreach (string line in lines)
+        {
+            Host.Line(line);
+        }
+        return output.ToString();
+    }
+
+    protected static T Get<T>(string name) => Host.Find(name).GetComponent<T>();
+
+    protected static bool Shown(string name) => Host.Find(name).activeInHierarchy;
+
+    protected static string TextOf(string name) => Get<Text>(name).text;
+
+    public void Dispose() => Assert.Empty(Runtime.errors);
+}
