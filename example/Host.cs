@@ -28,6 +28,7 @@ public static class Host
         Runtime.Reset();
         Runtime.scenes.Clear();
         Runtime.scenes.Add(("Vehicle_Selection", Scenes.Menu));
+        Runtime.scenes.Add(("Game", Scenes.Game));
         shown.Clear();
         SceneManager.LoadScene(0);
         Runtime.Frame();
@@ -179,6 +180,9 @@ public static class Host
                     break;
                 case Camera k:
                     parts.Add($"fieldOfView {k.fieldOfView:0.##}, rotation {k.transform.localEulerAngles}");
+                    break;
+                case Terrain t:
+                    parts.Add($"basemapDistance {t.basemapDistance}, detailObjectDensity {t.detailObjectDensity}, detailObjectDistance {t.detailObjectDistance}, drawTreesAndFoliage {t.drawTreesAndFoliage}");
                     break;
                 case ParticleSystem p:
                     parts.Add($"simulated {p.time} s");

@@ -14,7 +14,8 @@ namespace UnityEngine
         {
             public MonoBehaviour target;
             public string method;
-            public float due, repeat;
+            public double due;
+            public float repeat;
         }
 
         internal const float frame = 0.02f;
@@ -23,6 +24,7 @@ namespace UnityEngine
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static readonly List<string> errors = new List<string>();
         internal static bool live;
+        internal static double now;
         internal static string pending;
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
@@ -33,7 +35,7 @@ namespace UnityEngine
             errors.Clear();
             pending = null;
             Time.timeScale = 1;
-            Time.time = 0;
+            now = 0;
             AudioListener.volume = 1;
             PlayerPrefs.all.Clear();
             QualitySettings.SetQualityLevel(0);
@@ -82,7 +84,7 @@ namespace UnityEngine
                 pending = null;
                 Load(name);
             }
-            Time.time += Time.deltaTime;
+            now += Time.deltaTime;
             List<MonoBehaviour> running = Running().ToList();
             foreach (MonoBehaviour b in running.Where(b => !b.started))
             {
@@ -94,7 +96,7 @@ namespace UnityEngine
                 Send(b, "Update");
             }
             Invocation next;
-            while ((next = invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).FirstOrDefault()) != null)
+            while ((next = invokes.Where(i => i.due <= now + 1e-4).OrderBy(i => i.due).FirstOrDefault()) != null)
             {
                 invokes.Remove(next);
                 if (next.repeat >= 0)
@@ -111,7 +113,7 @@ namespace UnityEngine
             Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled && !b.destroyed);
 
         internal static void Schedule(MonoBehaviour target, string method, float time, float repeat) =>
-            invokes.Add(new Invocation { target = target, method = method, due = Time.time + time, repeat = repeat });
+            invokes.Add(new Invocation { target = target, method = method, due = now + time, repeat = repeat });
 
         internal static void Enable(Behaviour b)
         {

@@ -14,8 +14,6 @@ namespace UnityEngine
     {
         public static float timeScale { get; set; } = 1;
 
-        public static float time { get; internal set; }
-
         public static float deltaTime => Runtime.frame * timeScale;
     }
 
