@@ -77,7 +77,7 @@ public static class Host
                 Runtime.Frame();
                 break;
             case "axis":
-                Input.axes[w[1]] = F(w[2]);
+                Input.axes[string.Join(" ", w[1..^1])] = F(w[^1]);
                 Runtime.Frame();
                 break;
             case "move":

@@ -223,8 +223,6 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Runtime.Schedule(this, methodName, time, repeatRate);
 
-        public void CancelInvoke() => Runtime.invokes.RemoveAll(i => i.target == this);
-
         public void CancelInvoke(string methodName) => Runtime.invokes.RemoveAll(i => i.target == this && i.method == methodName);
     }
 
@@ -266,8 +264,6 @@ namespace UnityEngine
                 rotation = r;
             }
         }
-
-        public int childCount => children.Count;
 
         public Transform GetChild(int index) => children[index];
 
