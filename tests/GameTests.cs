@@ -265,13 +265,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void RateUsLogsPausesAndOpensTheStorePage()
-    {
-        string output = Run("click Canvas_handler.RateUs");
-        Assert.Contains("screen \"Quit: Rate \"", output);
-        Assert.Equal(0, Time.timeScale);
-        Assert.StartsWith("https://play.google.com/store/apps/details?id=", Application.url);
-    }
+    public void RateUsLogsPausesAndOpensTheStorePage() => AssertRatesUs("click Canvas_handler.RateUs");
 
     [Fact]
     public void FallingInTheWaterFailsAndEachRestartRespawns()

@@ -116,13 +116,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void RateUsLogsPausesAndOpensTheStorePage()
-    {
-        string output = Run("click menu_handler.Rateus");
-        Assert.Contains("screen \"Quit: Rate \"", output);
-        Assert.Equal(0, Time.timeScale);
-        Assert.StartsWith("https://play.google.com/store/apps/details?id=", Application.url);
-    }
+    public void RateUsLogsPausesAndOpensTheStorePage() => AssertRatesUs("click menu_handler.Rateus");
 
     [Fact]
     public void TurntableOrbitsOnAWideDragAndZoomEasesTheView()

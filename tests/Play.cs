@@ -36,5 +36,13 @@ public abstract class Play : IDisposable
 
     protected static string TextOf(string name) => Get<Text>(name).text;
 
+    /// <summary>Rate us: logged, the game paused and the store page opened.</summary>
+    protected void AssertRatesUs(string click)
+    {
+        Assert.Contains("screen \"Quit: Rate \"", Run(click));
+        Assert.Equal(0, Time.timeScale);
+        Assert.StartsWith("https://play.google.com/store/apps/details?id=", Application.url);
+    }
+
     public void Dispose() => Assert.Empty(Runtime.errors);
 }
