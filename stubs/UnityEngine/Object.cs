@@ -34,7 +34,7 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             foreach (GameObject g in copy.Tree())
             {
-                g.Activated(false);
+                g.Activated(true);
             }
             return copy as T;
         }
@@ -124,12 +124,13 @@ namespace UnityEngine
             {
                 if (before[i] != tree[i].activeInHierarchy)
                 {
-                    tree[i].Activated(!value);
+                    tree[i].Activated(value);
                 }
             }
         }
 
-        internal void Activated(bool off)
+        /// <summary>Wakes the behaviours (Awake, OnEnable) when on, or runs OnDisable when not.</summary>
+        internal void Activated(bool on)
         {
             if (!Runtime.live || destroyed)
             {
@@ -137,11 +138,11 @@ namespace UnityEngine
             }
             foreach (Behaviour b in components.OfType<Behaviour>().ToList())
             {
-                if (off && b.enabled)
+                if (!on && b.enabled)
                 {
                     Runtime.Send(b, "OnDisable");
                 }
-                else if (!off && activeInHierarchy)
+                else if (on && activeInHierarchy)
                 {
                     Runtime.Enable(b);
                 }

@@ -68,7 +68,7 @@ namespace UnityEngine
             live = true;
             foreach (GameObject g in objects.ToList())
             {
-                g.Activated(false);
+                g.Activated(true);
             }
         }
 
