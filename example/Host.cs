@@ -185,7 +185,7 @@ public static class Host
                     parts.Add($"basemapDistance {t.basemapDistance}, detailObjectDensity {t.detailObjectDensity}, detailObjectDistance {t.detailObjectDistance}, drawTreesAndFoliage {t.drawTreesAndFoliage}");
                     break;
                 case ParticleSystem p:
-                    parts.Add($"simulated {p.time} s");
+                    parts.Add($"simulated {p.time} s, playing {p.isPlaying}");
                     break;
                 case Animation n:
                     parts.Add($"playing {n.playing}");

@@ -7,8 +7,10 @@ public class Active_PS : MonoBehaviour
     void Start()
     {
         PS = gameObject.GetComponent<ParticleSystem>();
-        // Advances the effect two seconds so it is already running on its first frame.
+        // Advances the effect two seconds so it is already running on its first frame. Simulate
+        // leaves it paused, so it is played on from there.
         PS.Simulate(2f);
+        PS.Play();
     }
 
     // Update is called once per frame

@@ -1402,10 +1402,10 @@ public class Canvas_handler : MonoBehaviour {
         if (Collision_detection.M1)
         {
             // The stored rating defaults to 4, meaning the mission has never been rated. A new
-            // rating is saved only when nothing is stored yet or when the new index is higher. For
-            // example, stored 1 and i = 2 saves 2, while stored 2 and i = 0 keeps 2. Index 3 can
-            // also be saved, and the in-game marker then shows no star.
-            if (PlayerPrefs.GetInt("StarM1", 4) < i || PlayerPrefs.GetInt("StarM1", 4) == 4)
+            // rating is saved when nothing or the no-star index 3 is stored, or when the new index
+            // is higher and not 3. For example, stored 1 and i = 2 saves 2, while stored 2 and
+            // i = 0 or 3 keeps 2. Index 3 can be saved, and the in-game marker then shows no star.
+            if ((PlayerPrefs.GetInt("StarM1", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM1", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM1", i);
             }
@@ -1413,7 +1413,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M2)
         {
-            if (PlayerPrefs.GetInt("StarM2", 4) < i || PlayerPrefs.GetInt("StarM2", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM2", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM2", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM2", i);
             }
@@ -1421,7 +1421,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M3)
         {
-            if (PlayerPrefs.GetInt("StarM3", 4) < i || PlayerPrefs.GetInt("StarM3", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM3", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM3", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM3", i);
             }
@@ -1430,7 +1430,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M4)
         {
-            if (PlayerPrefs.GetInt("StarM4", 4) < i || PlayerPrefs.GetInt("StarM4", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM4", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM4", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM4", i);
             }
@@ -1438,7 +1438,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M5)
         {
-            if (PlayerPrefs.GetInt("StarM5", 4) < i || PlayerPrefs.GetInt("StarM5", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM5", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM5", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM5", i);
             }
@@ -1446,14 +1446,14 @@ public class Canvas_handler : MonoBehaviour {
         }
         else if (Collision_detection.M6)
         {
-            if (PlayerPrefs.GetInt("StarM6", 4) < i || PlayerPrefs.GetInt("StarM6", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM6", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM6", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM6", i);
             }
         }
         else if (Collision_detection.M7)
         {
-            if (PlayerPrefs.GetInt("StarM7", 4) < i || PlayerPrefs.GetInt("StarM7", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM7", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM7", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM7", i);
             }
@@ -1461,28 +1461,28 @@ public class Canvas_handler : MonoBehaviour {
         }
         else if (Collision_detection.M8)
         {
-            if (PlayerPrefs.GetInt("StarM8", 4) < i || PlayerPrefs.GetInt("StarM8", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM8", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM8", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM8", i);
             }
         }
         else if (Collision_detection.M9)
         {
-            if (PlayerPrefs.GetInt("StarM9", 4) < i || PlayerPrefs.GetInt("StarM9", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM9", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM9", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM9", i);
             }
         }
         else if (Collision_detection.M10)
         {
-            if (PlayerPrefs.GetInt("StarM10", 4) < i || PlayerPrefs.GetInt("StarM10", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM10", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM10", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM10", i);
             }
         }
         else if (Collision_detection.M11)
         {
-            if (PlayerPrefs.GetInt("StarM11", 4) < i || PlayerPrefs.GetInt("StarM11", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM11", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM11", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM11", i);
             }
@@ -1490,7 +1490,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M12)
         {
-            if (PlayerPrefs.GetInt("StarM12", 4) < i || PlayerPrefs.GetInt("StarM12", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM12", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM12", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM12", i);
             }
@@ -1498,7 +1498,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M13)
         {
-            if (PlayerPrefs.GetInt("StarM13", 4) < i || PlayerPrefs.GetInt("StarM13", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM13", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM13", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM13", i);
             }
@@ -1506,7 +1506,7 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M14)
         {
-            if (PlayerPrefs.GetInt("StarM14", 4) < i || PlayerPrefs.GetInt("StarM14", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM14", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM14", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM14", i);
             }
@@ -1514,42 +1514,42 @@ public class Canvas_handler : MonoBehaviour {
 
         else if (Collision_detection.M15)
         {
-            if (PlayerPrefs.GetInt("StarM15", 4) < i || PlayerPrefs.GetInt("StarM15", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM15", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM15", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM15", i);
             }
         }
         else if (Collision_detection.M16)
         {
-            if (PlayerPrefs.GetInt("StarM16", 4) < i || PlayerPrefs.GetInt("StarM16", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM16", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM16", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM16", i);
             }
         }
         else if (Collision_detection.M17)
         {
-            if (PlayerPrefs.GetInt("StarM17", 4) < i || PlayerPrefs.GetInt("StarM17", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM17", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM17", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM17", i);
             }
         }
         else if (Collision_detection.M18)
         {
-            if (PlayerPrefs.GetInt("StarM18", 4) < i || PlayerPrefs.GetInt("StarM18", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM18", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM18", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM18", i);
             }
         }
         else if (Collision_detection.M19)
         {
-            if (PlayerPrefs.GetInt("StarM19", 4) < i || PlayerPrefs.GetInt("StarM19", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM19", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM19", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM19", i);
             }
         }
         else if (Collision_detection.M20)
         {
-            if (PlayerPrefs.GetInt("StarM20", 4) < i || PlayerPrefs.GetInt("StarM20", 4) == 4)
+            if ((PlayerPrefs.GetInt("StarM20", 4) < i && i != 3) || PlayerPrefs.GetInt("StarM20", 4) >= 3)
             {
                 PlayerPrefs.SetInt("StarM20", i);
             }
@@ -1566,11 +1566,18 @@ public class Canvas_handler : MonoBehaviour {
     {
         // This maps the saved rating index to a child of the marker in reverse order: 0 shows
         // child 2, 1 shows child 1, and 2 shows child 0. A stored value of 3, or the unset default
-        // 4, activates nothing, so each marker needs at least three children.
+        // 4, activates nothing, so each marker needs at least three children. They are switched
+        // off first, so a marker shows only its saved rating when this runs again.
+        foreach (GameObject marker in Stars_In_environment)
+        {
+            for (int child = 0; child < 3; child++)
+            {
+                marker.transform.GetChild(child).gameObject.SetActive(false);
+            }
+        }
+
         if (PlayerPrefs.GetInt("StarM1", 4) == 0)
         {
-            // Children are only ever switched on here, never off. Calling this again after a
-            // rating changes can leave an older child active next to the new one.
             Stars_In_environment[0].transform.GetChild(2).gameObject.SetActive(true);
         }
         else if (PlayerPrefs.GetInt("StarM1", 4) == 1)

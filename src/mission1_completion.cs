@@ -145,7 +145,7 @@ public class mission1_completion : MonoBehaviour
             {
                 canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(2);
             }
-            else if (Cones_Counter.Cones_Count >= 5 && reset_position.cones_got_hit)
+            else if (Cones_Counter.Cones_Count >= 5)
             {
                 canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(1);                
             }
@@ -157,13 +157,13 @@ public class mission1_completion : MonoBehaviour
         }
         else if (transform.name == "EndPoint_M7")
         {
-            // Under 40 seconds with no hit gives 2 stars. Under 50 seconds with a hit gives 1.
+            // Under 40 seconds with no hit gives 2 stars. Any other time under 50 seconds gives 1.
             // Anything else gives 0.
             if (!Hit_check.Got_hit && Race_Behav.time_check2 <40)
             {
                 canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(2);
             }
-            else if (Hit_check.Got_hit && Race_Behav.time_check2 <50)
+            else if (Race_Behav.time_check2 <50)
             {
                 canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(1);
             }

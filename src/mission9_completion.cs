@@ -52,13 +52,13 @@ public class mission9_completion : MonoBehaviour
     
     void assign_star()
     {
-        // 2 stars needs 15 or more left and no kills. 1 star needs 10 or more and exactly one
+        // 2 stars needs 15 or more left and no kills. 1 star needs 10 or more and at most one
         // kill. Otherwise any CountDown of 1 or more gives 0.
         if (timer.GetComponent<Timer>().CountDown >= 15 && wolf_animations.killed == 0)
         {
             canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(2);
         }
-        else if (timer.GetComponent<Timer>().CountDown >= 10 && wolf_animations.killed == 1)
+        else if (timer.GetComponent<Timer>().CountDown >= 10 && wolf_animations.killed <= 1)
         {
             canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(1);
         }

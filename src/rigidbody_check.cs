@@ -31,7 +31,9 @@ public class rigidbody_check : MonoBehaviour {
 
 	void OnDisable () {
 
-		Player.GetComponent<Rigidbody> ().mass = 1300;
+		CancelInvoke("Find_tag");
+		if (Player != null)
+			Player.GetComponent<Rigidbody> ().mass = 1300;
 
 	}
 

@@ -80,6 +80,8 @@ public class GameTests : Play
     [InlineData(2, 0, 2)]
     [InlineData(2, 2, 2)]
     [InlineData(4, 3, 3)]
+    [InlineData(2, 3, 2)]
+    [InlineData(3, 0, 0)]
     public void TheRatingIsKeptOnlyWhenHigherOrNew(int stored, int stars, int kept)
     {
         if (stored != 4)

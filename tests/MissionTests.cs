@@ -121,7 +121,7 @@ public class MissionTests : Play
 
     [Theory]
     [InlineData(9, false, 2)]
-    [InlineData(8, false, 0)]
+    [InlineData(8, false, 1)]
     [InlineData(9, true, 1)]
     [InlineData(5, true, 1)]
     [InlineData(4, true, 0)]
@@ -175,7 +175,7 @@ public class MissionTests : Play
 
     [Theory]
     [InlineData(39, false, 2)]
-    [InlineData(40, false, 0)]
+    [InlineData(40, false, 1)]
     [InlineData(49, true, 1)]
     [InlineData(50, true, 0)]
     public void RaceRatesByTimeAndHits(int seconds, bool hit, int stars)
@@ -257,7 +257,7 @@ public class MissionTests : Play
 
     [Theory]
     [InlineData(15, 0, 2)]
-    [InlineData(14, 0, 0)]
+    [InlineData(14, 0, 1)]
     [InlineData(10, 1, 1)]
     [InlineData(9, 1, 0)]
     [InlineData(15, 2, 0)]
@@ -313,7 +313,7 @@ public class MissionTests : Play
     }
 
     [Fact]
-    public void ExplosionParticlesArePrewarmedTwoSeconds() => Assert.Equal(2, Get<ParticleSystem>("explosion").time);
+    public void ExplosionParticlesArePrewarmedTwoSecondsAndPlay() => Assert.Equal((2f, true), (Get<ParticleSystem>("explosion").time, Get<ParticleSystem>("explosion").isPlaying));
 
     [Fact]
     public void MouseLookTurnsWithinItsClampsInEachMode()

@@ -91,8 +91,16 @@ namespace UnityEngine
     {
         public float time { get; set; }
 
-        /// <summary>Restarts the effect and advances it t seconds.</summary>
-        public void Simulate(float t) => time = t;
+        public bool isPlaying { get; private set; }
+
+        /// <summary>Restarts the effect, advances it t seconds and leaves it paused.</summary>
+        public void Simulate(float t)
+        {
+            time = t;
+            isPlaying = false;
+        }
+
+        public void Play() => isPlaying = true;
     }
 
     public class Terrain : Behaviour
