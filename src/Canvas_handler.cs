@@ -38,7 +38,7 @@ public class Canvas_handler : MonoBehaviour {
     public Text cash_text;
     public Text Quality_text;
 
-    GameObject steerind_wheel_script;
+    GameObject steering_wheel_script;
 
     public AudioClip Mc_audio;
     public AudioClip Massign_audio;
@@ -67,7 +67,7 @@ public class Canvas_handler : MonoBehaviour {
         // called below, depend on them.
         Player = GameObject.FindGameObjectWithTag("Player");
         main_camera = GameObject.FindGameObjectWithTag("MainCamera");
-        steerind_wheel_script = GameObject.FindGameObjectWithTag("SteeringWheel");
+        steering_wheel_script = GameObject.FindGameObjectWithTag("SteeringWheel");
 
         // Mission_Failed is static, so it carries over between scene loads and is reset here.
         Mission_Failed = false;
@@ -135,7 +135,7 @@ public class Canvas_handler : MonoBehaviour {
 
             // SteeringWheel.Start is called again after the wheel is moved, so anything it sets up
             // runs against the new position.
-            steerind_wheel_script.GetComponent<SteeringWheel>().Start();
+            steering_wheel_script.GetComponent<SteeringWheel>().Start();
         }
 
         else if (PlayerPrefs.GetString("Control", "Left") == "Right")
@@ -144,7 +144,7 @@ public class Canvas_handler : MonoBehaviour {
             speed_control.GetComponent<RectTransform>().localPosition = new Vector3(-750, -200, 0);
             Steering_Wheel.transform.localPosition = new Vector3(650, -300, 0);
 
-            steerind_wheel_script.GetComponent<SteeringWheel>().Start();
+            steering_wheel_script.GetComponent<SteeringWheel>().Start();
         }
 
         
@@ -341,7 +341,7 @@ public class Canvas_handler : MonoBehaviour {
         Game_Play.SetActive(true);
 
         // This re-reads the saved ratings for the markers and hides every completion object.
-        Star_activation_GamePlay(); Stars_offf();
+        Star_activation_GamePlay(); Stars_off();
         fuel.fuel_consume = true;
 
         Bool_False();
@@ -395,7 +395,7 @@ public class Canvas_handler : MonoBehaviour {
         Player.GetComponent<VehicleStandardInput>().reverseInput = 0;
 
         Envoriment_off();
-        Stars_offf();
+        Stars_off();
         Bool_False();
         SceneManager.LoadScene("Vehicle_Selection");
         
@@ -1358,7 +1358,7 @@ public class Canvas_handler : MonoBehaviour {
     //! ////////////////////////////////
     //! //! This function is to deactivate the scripts which make green sunflip on mission complete
     //! ////////////////////////////////
-    void Stars_offf()
+    void Stars_off()
     {
 
         Stars_on_MComplete[0].SetActive(false);
