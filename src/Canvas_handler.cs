@@ -306,7 +306,7 @@ public class Canvas_handler : MonoBehaviour {
         // Both helpers below pick the mission from the Collision_detection flags, so these calls
         // must come before anything that clears the flags.
         Starts_On_mission_Complete();
-        Start_in_Environment(i);
+        Star_in_Environment(i);
         Player.GetComponent<Rigidbody>().drag = 15;
         Player.GetComponent<VehicleStandardInput>().reverseInput = 1;
         AdmobAd.Instance().ShowInterstitialAd();
@@ -1395,7 +1395,7 @@ public class Canvas_handler : MonoBehaviour {
     //! ////////////////////////////////
     //! //! This function is to activate when the low score achieved
     //! ////////////////////////////////
-    void Start_in_Environment(int i)
+    void Star_in_Environment(int i)
     {
         // Only the first true mission flag is handled, because of the else-if chain. If two flags
         // were set at once, the later one would be ignored.
