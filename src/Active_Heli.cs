@@ -49,7 +49,7 @@ public class Active_Heli : MonoBehaviour
         Collision_detection.Mission_Continue = false;
         mission1_completion.Mission_Pass = true;
         Mission_Ui.SetActive(true);
-        Asign_star();
+        Assign_star();
         
         mission_Envoriment.SetActive(false);
        
@@ -58,7 +58,7 @@ public class Active_Heli : MonoBehaviour
     /// time_count is whole seconds: under 90 gives two stars, 90 to 119 gives one, 120 or more
     /// gives none.
     /// </summary>
-    private void Asign_star() { 
+    private void Assign_star() { 
         if(time_count < 90) {
             canvas_handler.GetComponent<Canvas_handler>().Mission_Complete_stars(2);
         } else if (time_count < 120) {
