@@ -54,7 +54,7 @@ public class wolf_in_mission11 : MonoBehaviour
     {
         Dist = Vector3.Distance(Player.position, Wolf.position);
         // Distance left to the target. Walking stops once it drops to 5 or less.
-        float distInitial = Vector3.Distance(Wolf.position, target.transform.position);
+        float distToTarget = Vector3.Distance(Wolf.position, target.transform.position);
         if (Dist < MaxDistToStart||run)
         {
             run = true;
@@ -73,7 +73,7 @@ public class wolf_in_mission11 : MonoBehaviour
                 CancelInvoke("anim2");
                 if (!wolf_death)
                 {
-                    if (distInitial > 5)
+                    if (distToTarget > 5)
                     {
                         // Moves 0.2 units per frame: at 60 fps that is 12 units per second.
                         transform.position = Vector3.MoveTowards(transform.position, target.transform.position, 0.2f);
